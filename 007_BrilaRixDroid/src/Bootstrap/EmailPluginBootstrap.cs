@@ -1,0 +1,9 @@
+using MvvmCross.Platform.Plugins;
+
+namespace BrilaRix.Droid.Bootstrap
+{
+	public class EmailPluginBootstrap
+		: MvxPluginBootstrapAction<MvvmCross.Plugins.Email.PluginLoader>
+	{
+	}
+}

@@ -1,0 +1,42 @@
+using Android;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Support.V4.Content;
+using Android.Support.V4.App;
+
+namespace BrilaRix.Droid.Util.Permissions
+{
+    public class GerenciaPermissoesAndroid
+    {
+        private const int RequestStorageId = 0x1;
+        private const int RequestContactsId = 0x0;
+
+        private readonly Context _context;
+        private readonly string[] PermissionsStorage = {Manifest.Permission.ReadExternalStorage, Manifest.Permission.WriteExternalStorage };
+        private readonly string[] PermissionsContacts = { Manifest.Permission.ReadContacts };
+
+        public GerenciaPermissoesAndroid (Context context)
+        {
+            _context = context;
+        }
+
+        public void PedirPermissoesAplicativo()
+        {
+            PedirPermissaoArmazenamento();
+            PedirPermissaoContatos();
+        }
+
+        private void PedirPermissaoArmazenamento()
+        {
+            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted)
+                ActivityCompat.RequestPermissions((Activity)_context, PermissionsStorage, RequestStorageId);
+        }
+
+        private void PedirPermissaoContatos()
+        {
+            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.ReadContacts) != (int)Permission.Granted)
+                ActivityCompat.RequestPermissions((Activity)_context, PermissionsContacts, RequestContactsId);
+        }
+    }
+}
