@@ -203,8 +203,17 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f070007
 			public const int cinza = 2131165191;
 			
+			// aapt resource value: 0x7f07001c
+			public const int cinza_escuro = 2131165212;
+			
 			// aapt resource value: 0x7f070008
 			public const int cinzaEscuro = 2131165192;
+			
+			// aapt resource value: 0x7f07001d
+			public const int cor_alerta_project = 2131165213;
+			
+			// aapt resource value: 0x7f07001e
+			public const int cor_progress_bar = 2131165214;
 			
 			// aapt resource value: 0x7f07000e
 			public const int default_branco = 2131165198;
@@ -457,6 +466,9 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f02000f
 			public const int ic_logo_app = 2130837519;
 			
+			// aapt resource value: 0x7f020018
+			public const int ic_mail = 2130837528;
+			
 			// aapt resource value: 0x7f020010
 			public const int ic_mail_outline_black = 2130837520;
 			
@@ -465,6 +477,9 @@ namespace BrilaRix.Droid
 			
 			// aapt resource value: 0x7f020012
 			public const int ic_menu_barra = 2130837522;
+			
+			// aapt resource value: 0x7f020019
+			public const int ic_phone = 2130837529;
 			
 			// aapt resource value: 0x7f020013
 			public const int logo_syvotec = 2130837523;
@@ -480,6 +495,9 @@ namespace BrilaRix.Droid
 			
 			// aapt resource value: 0x7f020017
 			public const int TabSelector = 2130837527;
+			
+			// aapt resource value: 0x7f02001a
+			public const int white_dot = 2130837530;
 			
 			static Drawable()
 			{
@@ -599,14 +617,35 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090013
 			public const int ViewPager = 2131296275;
 			
+			// aapt resource value: 0x7f090084
+			public const int action_configuracoes = 2131296388;
+			
+			// aapt resource value: 0x7f090085
+			public const int action_settings = 2131296389;
+			
 			// aapt resource value: 0x7f090063
 			public const int actualFinishDate = 2131296355;
+			
+			// aapt resource value: 0x7f090086
+			public const int adMob = 2131296390;
+			
+			// aapt resource value: 0x7f090087
+			public const int adMobLayout = 2131296391;
+			
+			// aapt resource value: 0x7f090088
+			public const int adView = 2131296392;
 			
 			// aapt resource value: 0x7f090002
 			public const int adjust_height = 2131296258;
 			
 			// aapt resource value: 0x7f090003
 			public const int adjust_width = 2131296259;
+			
+			// aapt resource value: 0x7f090089
+			public const int adsLayout = 2131296393;
+			
+			// aapt resource value: 0x7f09008a
+			public const int background = 2131296394;
 			
 			// aapt resource value: 0x7f090029
 			public const int bodyFrameLayout = 2131296297;
@@ -638,6 +677,15 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090005
 			public const int chkBoxFavorito = 2131296261;
 			
+			// aapt resource value: 0x7f09008b
+			public const int cloud = 2131296395;
+			
+			// aapt resource value: 0x7f09008c
+			public const int container = 2131296396;
+			
+			// aapt resource value: 0x7f09008d
+			public const int cost_color = 2131296397;
+			
 			// aapt resource value: 0x7f090012
 			public const int description = 2131296274;
 			
@@ -659,6 +707,9 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f09007c
 			public const int edtTxtUser = 2131296380;
 			
+			// aapt resource value: 0x7f09008e
+			public const int emptyListTextView = 2131296398;
+			
 			// aapt resource value: 0x7f090062
 			public const int finishDate = 2131296354;
 			
@@ -677,11 +728,23 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f09006f
 			public const int headerTxtViewName = 2131296367;
 			
+			// aapt resource value: 0x7f09008f
+			public const int history_list = 2131296399;
+			
 			// aapt resource value: 0x7f09004d
 			public const int imageManager = 2131296333;
 			
 			// aapt resource value: 0x7f090065
 			public const int imageTask = 2131296357;
+			
+			// aapt resource value: 0x7f090090
+			public const int information_manager_email_icon = 2131296400;
+			
+			// aapt resource value: 0x7f090091
+			public const int information_manager_phone_icon = 2131296401;
+			
+			// aapt resource value: 0x7f090092
+			public const int information_manager_photo = 2131296402;
 			
 			// aapt resource value: 0x7f09000f
 			public const int intro_background = 2131296271;
@@ -701,11 +764,17 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090008
 			public const int layoutFooter = 2131296264;
 			
+			// aapt resource value: 0x7f090093
+			public const int layout_page = 2131296403;
+			
 			// aapt resource value: 0x7f090066
 			public const int linearLayout1 = 2131296358;
 			
 			// aapt resource value: 0x7f090064
 			public const int linearLayout2 = 2131296356;
+			
+			// aapt resource value: 0x7f090094
+			public const int listv = 2131296404;
 			
 			// aapt resource value: 0x7f090023
 			public const int lstViewHome = 2131296291;
@@ -722,11 +791,26 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090078
 			public const int lstViewTeam = 2131296376;
 			
+			// aapt resource value: 0x7f090095
+			public const int menuDetalharProjetoSair = 2131296405;
+			
+			// aapt resource value: 0x7f090096
+			public const int menuDetalharProjetoSettings = 2131296406;
+			
+			// aapt resource value: 0x7f090097
+			public const int my_tasks_list = 2131296407;
+			
+			// aapt resource value: 0x7f090098
+			public const int next = 2131296408;
+			
 			// aapt resource value: 0x7f090080
 			public const int nmbPckrUpdate = 2131296384;
 			
 			// aapt resource value: 0x7f090004
 			public const int none = 2131296260;
+			
+			// aapt resource value: 0x7f090099
+			public const int numberPicker = 2131296409;
 			
 			// aapt resource value: 0x7f09000a
 			public const int rLayoutLista = 2131296266;
@@ -734,8 +818,14 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f09001e
 			public const int relativeLayout1 = 2131296286;
 			
+			// aapt resource value: 0x7f09009a
+			public const int schedule_color = 2131296410;
+			
 			// aapt resource value: 0x7f090079
 			public const int scrollView1 = 2131296377;
+			
+			// aapt resource value: 0x7f09009b
+			public const int skip = 2131296411;
 			
 			// aapt resource value: 0x7f090061
 			public const int startDate = 2131296353;
@@ -746,8 +836,17 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090027
 			public const int tabsLayout = 2131296295;
 			
+			// aapt resource value: 0x7f09009c
+			public const int tabsText = 2131296412;
+			
 			// aapt resource value: 0x7f090072
 			public const int teamImage = 2131296370;
+			
+			// aapt resource value: 0x7f09009d
+			public const int team_list = 2131296413;
+			
+			// aapt resource value: 0x7f09009e
+			public const int textViewEmptyList = 2131296414;
 			
 			// aapt resource value: 0x7f090021
 			public const int textViewErro = 2131296289;
@@ -766,6 +865,9 @@ namespace BrilaRix.Droid
 			
 			// aapt resource value: 0x7f090031
 			public const int txtCostTitle = 2131296305;
+			
+			// aapt resource value: 0x7f09009f
+			public const int txtDataSynchronized = 2131296415;
 			
 			// aapt resource value: 0x7f090054
 			public const int txtManagerEmail = 2131296340;
@@ -890,6 +992,9 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f090026
 			public const int txtWaitDialog = 2131296294;
 			
+			// aapt resource value: 0x7f0900a0
+			public const int viewpager = 2131296416;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -919,6 +1024,12 @@ namespace BrilaRix.Droid
 		public class Layout
 		{
 			
+			// aapt resource value: 0x7f030015
+			public const int ActivityProjectSettings = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int ActivitySettings = 2130903062;
+			
 			// aapt resource value: 0x7f030000
 			public const int FavoriteProjectItem = 2130903040;
 			
@@ -934,8 +1045,20 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f030004
 			public const int IntroItem_3 = 2130903044;
 			
+			// aapt resource value: 0x7f030017
+			public const int IntroPage1 = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int IntroPage2 = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int IntroPage3 = 2130903065;
+			
 			// aapt resource value: 0x7f030005
 			public const int IntroView = 2130903045;
+			
+			// aapt resource value: 0x7f03001a
+			public const int MainIntro = 2130903066;
 			
 			// aapt resource value: 0x7f030006
 			public const int MyProjectsItem = 2130903046;
@@ -945,6 +1068,12 @@ namespace BrilaRix.Droid
 			
 			// aapt resource value: 0x7f030008
 			public const int MyProjectsWaitDialog = 2130903048;
+			
+			// aapt resource value: 0x7f03001b
+			public const int Page_MeusProjetos = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int Page_MyProjects = 2130903068;
 			
 			// aapt resource value: 0x7f030009
 			public const int ProjectDetailsTab = 2130903049;
@@ -979,8 +1108,32 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f030013
 			public const int SettingsView = 2130903059;
 			
+			// aapt resource value: 0x7f03001d
+			public const int SplashPage = 2130903069;
+			
 			// aapt resource value: 0x7f030014
 			public const int SplashScreen = 2130903060;
+			
+			// aapt resource value: 0x7f03001e
+			public const int Tab = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int TabProject_milestones = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int TabProject_MyTasks = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int TabProject_Team = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int TabProjectInformation = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int view_my_projects_waiting_dialog = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int view_project_task_dialog = 2130903076;
 			
 			static Layout()
 			{
@@ -998,6 +1151,12 @@ namespace BrilaRix.Droid
 			// aapt resource value: 0x7f0a0000
 			public const int menu = 2131361792;
 			
+			// aapt resource value: 0x7f0a0001
+			public const int menu_show_settings = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int OverflowDetailProjectView = 2131361794;
+			
 			static Menu()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1010,6 +1169,9 @@ namespace BrilaRix.Droid
 		
 		public class String
 		{
+			
+			// aapt resource value: 0x7f040057
+			public const int aparelhoTesteJalreroKey = 2130968663;
 			
 			// aapt resource value: 0x7f04000a
 			public const int ApplicationName = 2130968586;
@@ -1226,6 +1388,9 @@ namespace BrilaRix.Droid
 			
 			// aapt resource value: 0x7f040014
 			public const int tabTeam = 2130968596;
+			
+			// aapt resource value: 0x7f040058
+			public const int TestGalaxResolution = 2130968664;
 			
 			// aapt resource value: 0x7f040011
 			public const int txtDataNascimento = 2130968593;

@@ -13,8 +13,6 @@ using Syvotec.MobileFramework.Core.Service;
 using BrilaRix.Core;
 using BrilaRix.Core.Service;
 using BrilaRix.Core.Util;
-using BrilaRix.Droid.Adaptadores.BindingAdapter;
-using BrilaRix.Droid.Bindings;
 using BrilaRix.Droid.LocalRepository;
 using BrilaRix.Core.LocalRepository;
 using SQLite.Net.Interop;
@@ -56,7 +54,7 @@ namespace BrilaRix.Droid
         /// </summary>
         public override void Initialize()
         {
-            Syvotec.MobileFramework.Core.Configuracoes.AppConfig.UrlWebService = "https://service.projectsync.example";
+            Syvotec.MobileFramework.Core.Configuracoes.AppConfig.UrlWebService = System.Environment.GetEnvironmentVariable("BRILARIX_WEBSERVICE_URL") ?? "https://service.projectsync.example";
             InicializaControleSessao();
             ConfiguraRepositorioLocal();
             ConfiguraInternetListener();

@@ -7,7 +7,6 @@ using BrilaRix.Droid.Views.Intro;
 using BrilaRix.Droid.Controle;
 using Android.Content;
 using BrilaRix.Core.Util.Session;
-using BrilaRix.Core.Util.Config;
 
 namespace BrilaRix.Droid
 {

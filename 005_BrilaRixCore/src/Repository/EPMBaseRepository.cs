@@ -1,5 +1,4 @@
 using Syvotec.MobileFramework.Core.Modelo.POCO;
-using Syvotec.MobileFramework.Core.Modelo.ValueObjects;
 using Syvotec.MobileFramework.Core.Repository;
 using Newtonsoft.Json;
 using System;
@@ -8,10 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using BrilaRix.Core.Modelo.ValueObjects;
-using BrilaRix.Core.Util.Settings;
-using Syvotec.MobileFramework.Utilitarios.Connectivity;
 using Syvotec.MobileFramework.Core.Exceptions;
-using Syvotec.MobileFramework.Core.Extensions;
 
 namespace BrilaRix.Core.Repository
 {

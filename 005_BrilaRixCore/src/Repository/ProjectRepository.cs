@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using BrilaRix.Core.Modelo.POCO;
-using BrilaRix.Core.Util.Settings;
 using BrilaRix.Core.Modelo.ValueObjects;
 using System.Net.Http;
 

@@ -1,5 +1,4 @@
 using BrilaRix.Core.Modelo.POCO;
-using BrilaRix.Core.Util.Settings;
 
 namespace BrilaRix.Core.Repository
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Syvotec.MobileFramework.Core.Exceptions;
-using Syvotec.MobileFramework.Core.Extensions;
 using Syvotec.MobileFramework.Core.Repository;
-using BrilaRix.Core.Modelo.Parametros;
 using BrilaRix.Core.Modelo.ValueObjects;
 using BrilaRix.Core.Util.Session;
 using BrilaRix.Core.Modelo.POCO;

@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Syvotec.MobileFramework.Core.Exceptions;
-using Syvotec.MobileFramework.Core.Extensions;
 using Syvotec.MobileFramework.Core.Repository;
 using Syvotec.MobileFramework.Utilitarios.Seguranca;
 using BrilaRix.Core.Modelo.POCO;
-using BrilaRix.Core.Modelo.Parametros;
 using BrilaRix.Core.Modelo.ValueObjects;
 using BrilaRix.Core.Util.Session;
 

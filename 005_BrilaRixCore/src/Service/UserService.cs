@@ -1,8 +1,6 @@
 using Syvotec.MobileFramework.Core.Exceptions;
-using Syvotec.MobileFramework.Core.Extensions;
 using Syvotec.MobileFramework.Core.Repository;
 using Syvotec.MobileFramework.Utilitarios.Seguranca;
-using BrilaRix.Core.Modelo.Parametros;
 using BrilaRix.Core.Repository;
 using BrilaRix.Core.Util.Session;
 using BrilaRix.Core.Modelo.POCO;
@@ -22,13 +20,14 @@ namespace BrilaRix.Core.Service
         }
 
         /// <summary>
-        /// The session ends and sync is cancelled before the local database is removed.
+        /// Sync is cancelled while the session still holds the settings that SincronizadorDados
+        /// reads when first created; then the session ends and the local database is removed.
         /// </summary>
         public void Logout()
         {
             ProjectService _service = new ProjectService();
-            ControleSessao.Instance.Logout();
             SincronizadorDados.Instance.CancelaSincronizacao();
+            ControleSessao.Instance.Logout();
             _service.RemoveBancoLocal();
         }
     }

@@ -1,5 +1,4 @@
 using Syvotec.MobileFramework.Core.Util.Carrega;
-using Syvotec.MobileFramework.Utilitarios;
 using Plugin.Connectivity;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Service;

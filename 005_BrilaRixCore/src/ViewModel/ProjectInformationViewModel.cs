@@ -3,7 +3,6 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Email;
 using MvvmCross.Plugins.PhoneCall;
 using Syvotec.MobileFramework.Core.ViewModel;
-using Syvotec.MobileFramework.Utilitarios;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Service;
 

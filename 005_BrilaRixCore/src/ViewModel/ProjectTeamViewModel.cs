@@ -1,5 +1,4 @@
 using Syvotec.MobileFramework.Core.ViewModel;
-using Syvotec.MobileFramework.Utilitarios;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Service;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Platform;
 using Plugin.Connectivity;
-using Syvotec.MobileFramework.Core.Enum;
 using Syvotec.MobileFramework.Core.ViewModel;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Modelo.ValueObjects;

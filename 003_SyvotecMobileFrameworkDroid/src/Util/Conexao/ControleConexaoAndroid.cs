@@ -1,7 +1,6 @@
 using System;
 using Android.Content;
 using Android.Net;
-using Syvotec.MobileFramework.Core.Util.Conexao;
 
 namespace Syvotec.MobileFramework.Droid.Util.Conexao
 {

@@ -1,4 +1,3 @@
-using Syvotec.MobileFramework.Core.Modelo;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Service;
 using BrilaRix.Core.Modelo.ValueObjects;

@@ -20,6 +20,7 @@ namespace BrilaRix.Droid.Views.Activities
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.ActivitySettings);
+            ConfiguraNumberPicker();
 
             GerenciaPermissoesAndroid gerenciamento = new GerenciaPermissoesAndroid(this);
             gerenciamento.PedirPermissoesAplicativo();
