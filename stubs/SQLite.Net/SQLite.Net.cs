@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using SQLite.Net.Attributes;
 using SQLite.Net.Interop;
 using Native = SQLite;
 
@@ -117,12 +116,12 @@ namespace SQLite.Net
         private static Native.CreateFlags FlagsFor(Type type)
         {
             var key = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .FirstOrDefault(p => p.IsDefined(typeof(PrimaryKeyAttribute), true));
+                .FirstOrDefault(p => p.IsDefined(typeof(Attributes.PrimaryKeyAttribute), true));
             if (key == null)
                 return Native.CreateFlags.None;
             if (key.Name != "Id")
                 throw new NotSupportedException("SQLite.Net stand-in: the primary key of " + type.Name + " must be named Id");
-            return key.IsDefined(typeof(AutoIncrementAttribute), true)
+            return key.IsDefined(typeof(Attributes.AutoIncrementAttribute), true)
                 ? Native.CreateFlags.ImplicitPK | Native.CreateFlags.AutoIncPK
                 : Native.CreateFlags.ImplicitPK;
         }
