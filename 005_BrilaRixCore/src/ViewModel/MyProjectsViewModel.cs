@@ -8,6 +8,7 @@ using BrilaRix.Core.ViewModel.Facade;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using MvvmCross.Core.ViewModels;
 using System.Net.NetworkInformation;
 using BrilaRix.Core.Util.Session;
