@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Views.InputMethods;
 using Android.Widget;
 using Syvotec.MobileFramework.Droid.Util.Conexao;
 

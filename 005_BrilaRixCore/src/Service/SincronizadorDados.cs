@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Syvotec.MobileFramework.Utilitarios.Seguranca;
 using BrilaRix.Core.LocalRepository;
 using BrilaRix.Core.Modelo.POCO;

@@ -1,6 +1,5 @@
 using System;
 using Android.Content;
-using Android.Preferences;
 using BrilaRix.Core.Modelo.POCO;
 using BrilaRix.Core.Modelo.ValueObjects;
 using BrilaRix.Core.Util.Session;

@@ -15,8 +15,6 @@ using Android.Support.V4.App;
 using Android.Views;
 using MvvmCross.Plugins.Visibility;
 using BrilaRix.Core.Util;
-using Android.Support.V4.Widget;
-using DrawerLayoutActionBarDrawerToggle = Android.Support.V4.App.ActionBarDrawerToggle;
 using BrilaRix.Droid.Util;
 using MvvmCross.Binding.Droid.Views;
 using BrilaRix.Droid.Adaptadores;
@@ -27,7 +25,6 @@ using BrilaRix.Core.Modelo.POCO;
 using Syvotec.MobileFramework.Droid.Util.Carrega;
 using Syvotec.MobileFramework.Core.Util.Carrega;
 using BrilaRix.Core.Service;
-using Android.Views.InputMethods;
 using Android.Gms.Ads;
 
 namespace BrilaRix.Droid.Views.Activities

@@ -1,6 +1,5 @@
 using Android.App;
 using Android.OS;
-using Android.Util;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
