@@ -15,6 +15,9 @@ namespace BrilaRix.Core.Repository
         {
             // Appends the endpoint to REST_URL_LISTA, so the base Lista posts to GetAllProjects.
             REST_URL_LISTA += "/Service.svc/GetAllProjects";
+            // Sync can take long, so the client timeout is raised to five minutes; the client takes
+            // no property change once it has sent a request, so this is done here, once.
+            _client.Timeout = new TimeSpan(0, 5, 0); //Setando 5 minutos de tempo limite para realizar a sincronização dos projetos.
         }
 
         public virtual async Task<IList<Project>> ListaProjetosFavoritos(IList<Modelo.POCO.Project> projetosFavoritos)
@@ -40,8 +43,6 @@ namespace BrilaRix.Core.Repository
             var uri = new Uri(string.Format(REST_URL_BASE + "/Service.svc/GetUserFavoriteProjects", string.Empty));
             // criar um stringContent com o objeto acesso e convertendo para a uri.
             var stringContent = new StringContent(JsonConvert.SerializeObject(projetosFavoritos, _microsoftDateFormatSettings), Encoding.UTF8, "application/json");
-            // Sync can take long, so the client timeout is raised to five minutes.
-            _client.Timeout = new TimeSpan(0, 5, 0); //Setando 5 minutos de tempo limite para realizar a sincronização dos projetos.
             //criar uma response com o client posstando na url
             var response = await _client.PostAsync(uri, stringContent);
             if (response.IsSuccessStatusCode)
