@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using BrilaRix.Core.LocalRepository;
 using BrilaRix.Core.Modelo.POCO;
@@ -53,9 +54,21 @@ namespace BrilaRix.Tests
     /// <summary>One launch of the app on the device: the commands go in, the device's whole output comes back.</summary>
     public static class Device
     {
-        public static string Run(string data, string webServiceUrl, params string[] commands)
+        public static string Run(string data, string webServiceUrl, params string[] commands) =>
+            RunProgram("BrilaRixDevice.dll", data, webServiceUrl, commands);
+
+        /// <summary>The screens printed by `screen`, in order, each from its "== Activity" line to the next command.</summary>
+        public static List<string> Screens(string output)
         {
-            var start = new ProcessStartInfo("dotnet", "BrilaRixDevice.dll")
+            var screens = new List<string>();
+            foreach (var part in output.Split("\n== ").Skip(1))
+                screens.Add(part.Split("\n> ")[0]);
+            return screens;
+        }
+
+        public static string RunProgram(string program, string data, string webServiceUrl, params string[] commands)
+        {
+            var start = new ProcessStartInfo("dotnet", program)
             {
                 WorkingDirectory = AppContext.BaseDirectory,
                 RedirectStandardInput = true,
@@ -64,7 +77,7 @@ namespace BrilaRix.Tests
             };
             start.Environment["DEVICE_DATA"] = data;
             start.Environment["DEVICE_CONTACTS"] = Path.Combine(AppContext.BaseDirectory, "contacts.json");
-            start.Environment["DEVICE_PICTURE"] = Path.Combine(AppContext.BaseDirectory, "contacts.json");
+            start.Environment["DEVICE_PICTURE"] = Path.Combine(AppContext.BaseDirectory, "picture.jpg");
             start.Environment["BRILARIX_WEBSERVICE_URL"] = webServiceUrl;
             using var process = Process.Start(start);
             var output = new StringBuilder();
