@@ -27,6 +27,13 @@ namespace BrilaRix.Tests
             return data;
         }
 
+        /// <summary>The state right after favourites were chosen and before their first sync: no cost stored.</summary>
+        private static void Unsynced(string data)
+        {
+            using var db = new SQLite.SQLiteConnection(Path.Combine(data, "Documents", "PPMFast.db"));
+            db.Execute("UPDATE ProjectEntity SET Cost_Value = NULL");
+        }
+
         [Fact]
         public void LaunchShowsTheIntroOnceWithItsDots()
         {
@@ -89,7 +96,8 @@ namespace BrilaRix.Tests
 
             string wrong = Device.NewDataFolder();
             screens = Device.Screens(Run(wrong, "tap skip", "type edtTxtServerURL https://projects.example/pwa", "type edtTxtUser ana",
-                "type edtTxtPassword nope", "tap btnSave", "wait 1500", "screen", "type edtTxtPassword ana2026", "tap btnSave", "network off", "wait 1500", "screen"));
+                "type edtTxtPassword nope", "tap btnSave", "wait 300", "screen"));
+            screens.AddRange(Device.Screens(Run(data, "network off", "menu action_settings", "wait 300", "screen")));
             Assert.StartsWith("SettingsView", screens[0]);
             Assert.Contains("We couldn't connect to the enviroment with the provided data.", screens[0]);
             Assert.Contains("edtTxtServerURL EditText \"https://projects.example/pwa\"", screens[0]);
@@ -114,9 +122,8 @@ namespace BrilaRix.Tests
             Assert.Contains("62% completed", later[0]);
             Assert.Contains("txtDataSynchronized", later[1]);
 
-            string failed = Device.NewDataFolder();
-            Run(failed, new[] { "tap skip" }.Concat(SignIn).Concat(new[] { "tap listv 0 chkBoxFavorito", "tap btnSave" }).ToArray());
-            var dialog = Device.Screens(Device.Run(failed, "http://127.0.0.1:9", "wait 1500", "screen"))[0];
+            Unsynced(data);
+            var dialog = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 300", "screen"))[0];
             Assert.Contains("[positive: Try again] [negative: Change login information]", dialog);
         }
 
@@ -138,24 +145,24 @@ namespace BrilaRix.Tests
             Assert.Contains("history_list[1] txtViewName TextView \"Bridge reopened\"", screens[1]);
             Assert.Contains("team_list[0] txtViewName TextView \"Ana Ribeiro\"", screens[2]);
             Assert.Contains("2 Team*", screens[3]);
-            Assert.Contains("Customer Portal Relaunch", screens[3]);
+            Assert.Contains("team_list[1] txtViewName TextView \"Bruno Costa\"", screens[3]);
         }
 
         [Fact]
         public void CompletingATaskPostsItAndTheNextSyncKeepsIt()
         {
             string data = WithFavourites();
-            var output = Run(data, "wait 300", "tap listv 0", "wait 300", "tab 3", "screen", "tap my_tasks_list 0", "tap btnChooseImage", "tap btnCompletetask", "wait 1500", "screen");
+            var output = Run(data, "wait 300", "tap listv 0", "wait 300", "tab 3", "screen", "tap my_tasks_list 1", "tap btnChooseImage", "tap btnCompletetask", "wait 1500", "screen");
             var screens = Device.Screens(output);
-            Assert.Contains("my_tasks_list[0] checkBoxComplete CheckBox [ ]", screens[0]);
+            Assert.Contains("my_tasks_list[1] checkBoxComplete CheckBox [ ]", screens[0]);
             Assert.Contains("3 My Tasks*", screens[1]);
-            Assert.Contains("my_tasks_list[0] checkBoxComplete CheckBox [x]", screens[1]);
+            Assert.Contains("my_tasks_list[1] checkBoxComplete CheckBox [x]", screens[1]);
             Assert.DoesNotContain("[dialog]", screens[1]);
 
             var synced = Device.Screens(Run(data, "wait 1500", "tap listv 0", "wait 300", "tab 3", "screen"))[0];
-            Assert.Contains("my_tasks_list[0] checkBoxComplete CheckBox [x]", synced);
+            Assert.Contains("my_tasks_list[1] checkBoxComplete CheckBox [x]", synced);
 
-            var failed = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 300", "tap listv 0", "wait 300", "tab 3", "tap my_tasks_list 1",
+            var failed = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 300", "tap listv 0", "wait 300", "tab 3", "tap my_tasks_list 2",
                 "tap btnCompletetask", "wait 1000", "screen"))[0];
             Assert.Contains("\"Failed to complete task. Do you want to try again?\" [positive: Try again] [negative: No]", failed);
         }
@@ -186,13 +193,13 @@ namespace BrilaRix.Tests
             {
                 data = WithFavourites();
                 Assert.StartsWith("SettingsView", Device.Screens(Run(data, new[] { "wait 300" }.Concat(commands).Concat(new[] { "wait 300", "screen" }).ToArray()))[0]);
-                Assert.False(File.Exists(Path.Combine(data, "PPMFast.db")));
+                Assert.False(File.Exists(Path.Combine(data, "Documents", "PPMFast.db")));
                 Assert.StartsWith("SettingsView", Device.Screens(Run(data, "wait 300", "screen"))[0]);
             }
 
             data = WithFavourites();
-            Run(data, "menu action_settings", "tap listv 0 chkBoxFavorito", "tap btnSave");
-            var fromDialog = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 1500", "dialog negative", "wait 300", "screen"))[0];
+            Unsynced(data);
+            var fromDialog = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 300", "dialog negative", "wait 300", "screen"))[0];
             Assert.StartsWith("SettingsView", fromDialog);
         }
 

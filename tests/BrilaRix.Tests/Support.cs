@@ -111,7 +111,12 @@ namespace BrilaRix.Tests
         public void Logar(User user) => Usuario = user;
         public void Logout() => Usuario = null;
         public User GetUsuario() => Usuario;
-        public Settings GetSettings() => Usuario?.Settings;
+
+        /// <summary>A new object on each call, as the preferences give.</summary>
+        public Settings GetSettings() => Usuario == null ? null : new Settings
+        {
+            ServerURL = Usuario.Settings.ServerURL, User = Usuario.Settings.User, Password = Usuario.Settings.Password, TimeToUpdate = Usuario.Settings.TimeToUpdate
+        };
     }
 
     /// <summary>Records navigation instead of starting screens.</summary>
