@@ -65,7 +65,7 @@ namespace BrilaRix.Tests
         {
             string data = Device.NewDataFolder();
             var output = Run(data, new[] { "tap skip", "wait 300", "tap btnSave", "screen", "type edtTxtServerURL https://projects.example/pwa",
-                "type edtTxtUser ana", "type edtTxtPassword ana2026", "network off", "tap btnSave", "screen", "network on", "tap btnSave", "wait 1500", "screen" });
+                "type edtTxtUser ana", "type edtTxtPassword ana2026", "network off", "tap btnSave", "screen", "network on", "pick numberPicker 15", "tap btnSave", "wait 1500", "screen" });
             var screens = Device.Screens(output);
             Assert.Contains("textViewErroServerURL TextView \"Required\"", screens[0]);
             Assert.Contains("textViewErroUser TextView \"Required\"", screens[0]);
@@ -76,7 +76,8 @@ namespace BrilaRix.Tests
             Assert.StartsWith("FavoriteProjectsView", screens[2]);
 
             string preferences = string.Concat(Directory.GetFiles(data, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".db")).Select(File.ReadAllText));
-            Assert.Contains("ana", preferences);
+            Assert.Contains("\"User\":\"ana\"", preferences);
+            Assert.Contains("\"TimeToUpdate\":15", preferences);
             Assert.DoesNotContain("ana2026", preferences);
         }
 
