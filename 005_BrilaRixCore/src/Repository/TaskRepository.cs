@@ -13,7 +13,7 @@ namespace BrilaRix.Core.Repository
         {
             // Raises the response buffer limit to the largest the client takes, because responses can
             // carry the task image as an int array; set once, before the client's first request.
-            _client.MaxResponseContentBufferSize = int.MaxValue;  //set max buffer size to unlimited.
+            _client.MaxResponseContentBufferSize = int.MaxValue;  //set max buffer size to the largest the client takes.
         }
 
         public async override Task<Modelo.POCO.Task> Atualiza(Modelo.POCO.Task objeto)
