@@ -19,13 +19,15 @@ namespace BrilaRix.Tests
 
         private string Run(string data, params string[] commands) => Device.Run(data, _web.Url, commands);
 
-        /// <summary>A data folder signed in as ana with two favourites synchronized.</summary>
-        private string WithFavourites()
+        /// <summary>A data folder signed in as ana with two favourites synchronized; then runs in the same launch.</summary>
+        private string WithFavourites(out string output, params string[] then)
         {
             string data = Device.NewDataFolder();
-            Run(data, new[] { "tap skip" }.Concat(SignIn).Concat(ChooseTwo).ToArray());
+            output = Run(data, new[] { "tap skip" }.Concat(SignIn).Concat(ChooseTwo).Concat(then).ToArray());
             return data;
         }
+
+        private string WithFavourites() => WithFavourites(out _);
 
         /// <summary>The state right after favourites were chosen and before their first sync: no cost stored.</summary>
         private static void Unsynced(string data)
@@ -111,8 +113,8 @@ namespace BrilaRix.Tests
         [Fact]
         public void MyProjectsSyncFirstThenReadLocallyAndShowTheSyncState()
         {
-            string data = Device.NewDataFolder();
-            var first = Device.Screens(Run(data, new[] { "tap skip" }.Concat(SignIn).Concat(ChooseTwo).Concat(new[] { "screen" }).ToArray()))[0];
+            string data = WithFavourites(out string output, "screen");
+            var first = Device.Screens(output)[0];
             Assert.Contains("txtViewProjectCostMoney TextView \"$780k\"", first);
             Assert.Contains("txtDataSynchronized", first);
 
