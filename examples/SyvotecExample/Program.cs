@@ -39,7 +39,8 @@ namespace SyvotecExample
 
             bool conectado = new ControleConexaoAndroid(this, Context.ConnectivityService).InternetEstaDisponivel();
             Console.WriteLine($"network available: {conectado}");
-            AppDroidUtil.ExibeDialogErro(this, "Error", "Something failed. Try again?");
+            // Error dialogs may be requested from a background thread, as a failed load often is.
+            System.Threading.Tasks.Task.Run(() => AppDroidUtil.ExibeDialogErro(this, "Error", "Something failed. Try again?")).Wait();
             AppDroidUtil.ExibeDialogErroConexao(this);
 
             string cifrado = Criptografia.Criptografa("segredo");

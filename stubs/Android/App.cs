@@ -80,7 +80,13 @@ namespace Android.App
 
     public class Dialog : Java.Lang.Object
     {
-        public Dialog(Context context) { Owner = context as Activity; Window = new Window(null); }
+        /// <summary>As on Android, a dialog is made on the UI thread; elsewhere it throws, having no looper.</summary>
+        public Dialog(Context context)
+        {
+            if (Device.Running && !Device.IsUiThread) throw new Java.Lang.RuntimeException("Can't create handler inside thread that has not called Looper.prepare()");
+            Owner = context as Activity;
+            Window = new Window(null);
+        }
 
         public Window Window { get; }
         internal readonly Activity Owner;
@@ -120,16 +126,20 @@ namespace Android.App
         internal override string Describe() =>
             base.Describe() + (Buttons[0] != null ? " [positive: " + Buttons[0] + "]" : "") + (Buttons[1] != null ? " [negative: " + Buttons[1] + "]" : "");
 
+        /// <summary>Collects the dialog's parts; Create makes the dialog, on the thread it is called from.</summary>
         public class Builder : Java.Lang.Object
         {
-            readonly AlertDialog dialog;
-            public Builder(Context context) { dialog = new AlertDialog(context); }
-            public Builder SetTitle(string title) { dialog.Title = title; return this; }
-            public Builder SetMessage(string message) { dialog.Message = message; return this; }
+            readonly Context context;
+            string title, message;
+            readonly string[] buttons = new string[2];
+            readonly EventHandler<DialogClickEventArgs>[] handlers = new EventHandler<DialogClickEventArgs>[2];
+            public Builder(Context context) { this.context = context; }
+            public Builder SetTitle(string title) { this.title = title; return this; }
+            public Builder SetMessage(string message) { this.message = message; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(0, text, handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(1, text, handler);
-            public AlertDialog Create() => dialog;
-            Builder Button(int which, string text, EventHandler<DialogClickEventArgs> h) { dialog.Buttons[which] = text; dialog.Handlers[which] = h; return this; }
+            public AlertDialog Create() => new AlertDialog(context) { Title = title, Message = message, Buttons = buttons, Handlers = handlers };
+            Builder Button(int which, string text, EventHandler<DialogClickEventArgs> h) { buttons[which] = text; handlers[which] = h; return this; }
         }
     }
 

@@ -346,12 +346,23 @@ namespace Android.Support.V4.App
 {
     public static class ActivityCompat
     {
-        /// <summary>The user taps Allow: every permission asked is granted and remembered in DATA/permissions.json.</summary>
+        static bool pending;
+
+        /// <summary>
+        /// The user taps Allow after the current message: every permission asked is granted and remembered in
+        /// DATA/permissions.json. As on Android, a request made while another is pending is dropped.
+        /// </summary>
         public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
         {
-            foreach (var p in permissions)
-                if (Device.Granted.Add(p)) Device.Print("[permission] granted " + p);
-            File.WriteAllText(Path.Combine(Device.DataDir, "permissions.json"), JsonSerializer.Serialize(Device.Granted));
+            if (pending) { Device.Print("[permission] dropped: another request is pending"); return; }
+            pending = true;
+            Device.Post(() =>
+            {
+                pending = false;
+                foreach (var p in permissions)
+                    if (Device.Granted.Add(p)) Device.Print("[permission] granted " + p);
+                File.WriteAllText(Path.Combine(Device.DataDir, "permissions.json"), JsonSerializer.Serialize(Device.Granted));
+            });
         }
     }
 }

@@ -47,6 +47,7 @@ namespace Android.App
 
         internal static Activity Top => Stack.LastOrDefault();
         internal static bool IsUiThread => ui != null && Thread.CurrentThread == ui.Thread;
+        internal static bool Running => ui != null;
 
         public static int Run(Assembly app, string[] args, TextReader input, TextWriter output)
         {

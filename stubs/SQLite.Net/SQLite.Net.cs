@@ -81,8 +81,8 @@ namespace SQLite.Net
 
         public int Update(object obj) => Run(obj.GetType(), c => c.Update(obj));
 
-        /// <summary>The row with the primary key; throws InvalidOperationException when there is none.</summary>
-        public T Get<T>(object pk) where T : new() => Run(typeof(T), c => c.Get<T>(pk));
+        /// <summary>The row with the primary key, or null when there is none.</summary>
+        public T Find<T>(object pk) where T : new() => Run(typeof(T), c => c.Find<T>(pk));
 
         public int Delete<T>(object pk) => Run(typeof(T), c => c.Delete<T>(pk));
 

@@ -120,6 +120,7 @@ namespace BrilaRix.Tests
 
             var offline = Device.Screens(Device.Run(data, "http://127.0.0.1:9", "wait 500", "screen"))[0];
             Assert.Contains("txtViewProjectCostMoney TextView \"$4.8M\"", offline);
+            Assert.DoesNotContain("ProgressCircle", offline);
 
             var later = Device.Screens(Run(data, "wait 300", "screen", "wait 1500", "screen"));
             Assert.Contains("62% completed", later[0]);
@@ -177,6 +178,8 @@ namespace BrilaRix.Tests
             var screens = Device.Screens(Run(data, "wait 300", "menu action_settings", "wait 1500", "screen"));
             Assert.StartsWith("FavoriteProjectsView", screens[0]);
             Assert.DoesNotContain("[x]", screens[0]);
+            using (var db = new SQLite.SQLiteConnection(Path.Combine(data, "Documents", "PPMFast.db")))
+                Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM ProjectEntity"));
             Assert.StartsWith("FavoriteProjectsView", Device.Screens(Run(data, "wait 1000", "screen"))[0]);
 
             data = WithFavourites();

@@ -49,6 +49,10 @@ namespace BrilaRix.Tests
             Assert.Equal("N/A", date.Convert(DateTime.MinValue, typeof(string), null, null));
             Assert.Equal("05/03/2027", date.Convert(new DateTime(2027, 3, 5), typeof(string), null, null));
             Assert.Equal(DateTime.MinValue, date.ConvertBack("N/A", typeof(DateTime), null, null));
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try { Assert.Equal(new DateTime(2027, 3, 5), date.ConvertBack("05/03/2027", typeof(DateTime), null, null)); }
+            finally { CultureInfo.CurrentCulture = culture; }
 
             IMvxValueConverter text = new IntToStringConverter();
             Assert.Null(text.Convert(0, typeof(string), null, null));
@@ -89,8 +93,7 @@ namespace BrilaRix.Tests
             RecordingRepository.Calls.Clear();
 
             Assert.Equal(7, (await service.Salva(new Item())).Id);
-            var stored = new Item { Id = 3 };
-            Assert.Same(stored, await service.Salva(stored));
+            Assert.Null(await service.Salva(new Item { Id = 3 }));
             Assert.Equal(new[] { "Insere", "Atualiza" }, RecordingRepository.Calls);
         }
 
@@ -120,6 +123,7 @@ namespace BrilaRix.Tests
             var projetos = await service.Lista();
             Assert.Equal(4, projetos.Count);
             Assert.All(projetos, p => Assert.Null(p.Cost));
+            Assert.Null(await new ProjectRepository().BuscaPorId(projetos[0]));
 
             service.SalvaProjetosFavoritos(projetos.Where(p => p.Name == "Harbour Bridge Retrofit").ToList());
             Assert.False(service.IsFavoritosLocaisPreenchidos());
@@ -159,6 +163,7 @@ namespace BrilaRix.Tests
             Core.Setup();
             var repository = new ProjectLocalRepository();
             Assert.Null(repository.Lista());
+            Assert.Null(repository.BuscaPorId(Guid.NewGuid()));
 
             var a = Projeto("A", 3, "Ana", "Bruno");
             var b = Projeto("B", 0);

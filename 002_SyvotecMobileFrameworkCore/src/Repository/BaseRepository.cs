@@ -47,7 +47,7 @@ namespace Syvotec.MobileFramework.Core.Repository
             _client.MaxResponseContentBufferSize = 25600000; // 25 MB
 
             //Verificar se esta preenchida as informações de local do service 
-            REST_URL_INSERE = REST_URL_REMOVE = REST_URL_ATUALIZA = REST_URL_BASE = REST_URL_LISTA = AppConfig.UrlWebService;
+            REST_URL_INSERE = REST_URL_REMOVE = REST_URL_ATUALIZA = REST_URL_BASE = REST_URL_LISTA = REST_URL_BUSCAPORID = AppConfig.UrlWebService;
 
             //Verificar se o valor foi preenchido corretamente
             if (string.IsNullOrEmpty(REST_URL_BASE) || string.IsNullOrWhiteSpace(REST_URL_BASE))

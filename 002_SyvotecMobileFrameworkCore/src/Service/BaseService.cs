@@ -41,12 +41,12 @@ namespace Syvotec.MobileFramework.Core.Service
         {
             try
             {
-                // An Id of 0 means the entity has never been persisted. The insert result replaces
-                // the entity and can be null when the server rejects it.
+                // An Id of 0 means the entity has never been persisted. The insert or update result
+                // replaces the entity and is null when the server rejects it.
                 if (entidade.Id == 0)
                     entidade = await Insere(entidade);
                 else
-                    await Atualiza(entidade);
+                    entidade = await Atualiza(entidade);
 
                 return entidade;
             }

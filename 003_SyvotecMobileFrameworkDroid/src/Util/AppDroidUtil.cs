@@ -33,10 +33,9 @@ namespace Syvotec.MobileFramework.Droid.Util
                 System.Environment.Exit(0);
             });
 
-            AlertDialog dialog = tentativa.Create();
-            // Dialogs may be requested from background threads, so Show is posted to the UI
-            // thread.
-            pagina.Activity.RunOnUiThread(() => dialog.Show());
+            // Dialogs may be requested from background threads, so the dialog is created and shown
+            // on the UI thread.
+            pagina.Activity.RunOnUiThread(() => tentativa.Create().Show());
         }
 
         public static void ExibeDialogErro(Fragment pagina, string titulo, string mensagem)
@@ -53,8 +52,7 @@ namespace Syvotec.MobileFramework.Droid.Util
                 System.Environment.Exit(0);
             });
 
-            AlertDialog dialog = tentativa.Create();
-            pagina.Activity.RunOnUiThread(() => dialog.Show());
+            pagina.Activity.RunOnUiThread(() => tentativa.Create().Show());
         }
 
         public static void ExibeDialogErro(Activity pagina, string mensagem)
@@ -70,8 +68,7 @@ namespace Syvotec.MobileFramework.Droid.Util
                 System.Environment.Exit(0);
             });
 
-            AlertDialog dialog = tentativa.Create();
-            pagina.RunOnUiThread(() => dialog.Show());
+            pagina.RunOnUiThread(() => tentativa.Create().Show());
         }
 
         public static void ExibeDialogErro(Activity pagina, string titulo, string mensagem)
@@ -92,8 +89,7 @@ namespace Syvotec.MobileFramework.Droid.Util
                 System.Environment.Exit(0);
             });
 
-            AlertDialog dialog = tentativa.Create();
-            pagina.RunOnUiThread(() => dialog.Show());
+            pagina.RunOnUiThread(() => tentativa.Create().Show());
         }
 
         /// <summary>
@@ -122,8 +118,7 @@ namespace Syvotec.MobileFramework.Droid.Util
                     System.Environment.Exit(0);
                 });
 
-                AlertDialog dialog = tentativa.Create();
-                pagina.Activity.RunOnUiThread(() => dialog.Show());
+                pagina.Activity.RunOnUiThread(() => tentativa.Create().Show());
             }
         }
 
@@ -145,8 +140,7 @@ namespace Syvotec.MobileFramework.Droid.Util
                     System.Environment.Exit(0);
                 });
 
-                AlertDialog dialog = tentativa.Create();
-                pagina.RunOnUiThread(() => dialog.Show());
+                pagina.RunOnUiThread(() => tentativa.Create().Show());
             }
         }
 

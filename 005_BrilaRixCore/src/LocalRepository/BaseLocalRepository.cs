@@ -39,9 +39,8 @@ namespace BrilaRix.Core.LocalRepository
 
         public virtual POCO BuscaPorId(Guid Id)
         {
-            // SQLite.Net Get throws when no row matches, so the null check below may never be
-            // reached.
-            Entity entity = _banco.Get<Entity>(Id);
+            // Find gives null when no row matches, so a missing row returns the default value.
+            Entity entity = _banco.Find<Entity>(Id);
             if (entity == null)
             {
                  return default(POCO);
@@ -52,7 +51,7 @@ namespace BrilaRix.Core.LocalRepository
 
         public virtual POCO BuscaPorId(POCO objeto)
         {
-            Entity entity = _banco.Get<Entity>(objeto.Guid);
+            Entity entity = _banco.Find<Entity>(objeto.Guid);
             if (entity == null)
             {
                 return default(POCO);

@@ -24,6 +24,7 @@ namespace BrilaRix.Core.Service
 
         private CancellationTokenSource _cancellationTokenSource;
         private IList<IObservadorSincronizador> _observadores;
+        private readonly object _trava = new object();
 
         private static SincronizadorDados _instance;
 
@@ -86,26 +87,43 @@ namespace BrilaRix.Core.Service
                         IsSincronizando = true;
                         NotificaInicioSincronizacao();
                         var projetos = await _projectRepository.ListaProjetosFavoritos(projetosFavoritos);
-                        if (projetos != null)
+                        // A cancelled loop neither saves nor reports, and a cancel waits for a
+                        // save under way, so the local database is not touched once it is removed.
+                        lock (_trava)
                         {
-                            FacadeLocalRepository.SalvaProjetosFavoritos(projetos);
-                            IsSincronizando = false;
-                            NotificaFimSincronizacao();
-                            // The wait follows only a successful save. Cancelling does not cut it
-                            // short; the loop ends at the next check.
-                            await Task.Delay(periodoTempoEspera);
+                            if (projetos != null && !cancellationToken.IsCancellationRequested)
+                            {
+                                FacadeLocalRepository.SalvaProjetosFavoritos(projetos);
+                                IsSincronizando = false;
+                                NotificaFimSincronizacao();
+                            }
                         }
                     }
                     catch (Exception)
                     {
                     }
+
+                    // A failed round (an error or no answer) ends like a cancelled one, so the
+                    // observers stop showing progress; a cancelled loop was reported already.
+                    if (IsSincronizando && !cancellationToken.IsCancellationRequested)
+                    {
+                        IsSincronizando = false;
+                        NotificaCancelamentoSincronizacao();
+                    }
+
+                    // Every round, failed or not, waits one period. Cancelling does not cut the
+                    // wait short; the loop ends at the next check.
+                    await Task.Delay(periodoTempoEspera);
                 }
             });
         }
 
         public void CancelaSincronizacao()
         {
-            _cancellationTokenSource.Cancel();
+            lock (_trava)
+            {
+                _cancellationTokenSource.Cancel();
+            }
             IsAtivo = false;
             IsSincronizando = false;
             NotificaCancelamentoSincronizacao();

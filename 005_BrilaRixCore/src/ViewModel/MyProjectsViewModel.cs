@@ -115,8 +115,8 @@ namespace BrilaRix.Core.ViewModel
             _service = new ProjectService();            
             IsProgressBarVisible = false;
             IsDataSynchronized = false;
-            // Registers with the singleton, which from then on holds a reference to this view
-            // model.
+            // Registers with the singleton, which holds a reference to this view model until its
+            // screen takes it off.
             SincronizadorDados.Instance.InscreveObservador(this);
         }
 

@@ -85,8 +85,7 @@ namespace BrilaRix.Core.ViewModel
         {
             _service = new ProjectService();
             InicializaListaTasks();
-            // Starts false whatever Tasks holds; nothing here sets it from the list.
-            IsListaVazia = false;
+            IsListaVazia = Tasks == null || Tasks.Count == 0;
         }
 
         void InicializaListaTasks()

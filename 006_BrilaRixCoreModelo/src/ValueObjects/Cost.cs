@@ -64,20 +64,20 @@ namespace BrilaRix.Core.Modelo.ValueObjects
 				valor = System.Math.Abs(valor);
 			}
 
-			// Each tier divides by its threshold and rounds to one decimal, so 999950 becomes
-			// "$1000k" rather than rolling over to "$1M".
+			// Each tier divides by its threshold and rounds to one decimal; a value that rounds up
+			// to a thousand of its unit moves to the next tier, so 999950 becomes "$1M".
 			if (valor < this.Mil)
 			{
 				retorno = System.Convert.ToString(valor);
 				retorno = (this.Cifrao + retorno);
 			}
-			else if (valor < this.Milhao)
+			else if (System.Math.Round(valor / this.Mil, 1) < this.Mil)
 			{
 				valor /= this.Mil;
 				retorno = System.Convert.ToString(System.Math.Round(valor, 1));
 				retorno = (this.Cifrao + retorno + this.UnidadeMil);
 			}
-			else if (valor < this.Bilhao)
+			else if (System.Math.Round(valor / this.Milhao, 1) < this.Mil)
 			{
 				valor /= this.Milhao;
 				retorno = System.Convert.ToString(System.Math.Round(valor, 1));

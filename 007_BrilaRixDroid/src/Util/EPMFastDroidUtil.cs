@@ -14,9 +14,12 @@ namespace BrilaRix.Droid.Util
             builder.SetPositiveButton("Try Again", (sendAlert, args) => RecarregaPaginaAtual(pagina.Activity));
             builder.SetNegativeButton("Close App", (sendAlert, args) => { Process.KillProcess(Process.MyPid()); System.Environment.Exit(0); });
 
-            AlertDialog dialog = builder.Create();
-            dialog.SetCanceledOnTouchOutside(false);
-            pagina.Activity.RunOnUiThread(() => dialog.Show());
+            pagina.Activity.RunOnUiThread(() =>
+            {
+                AlertDialog dialog = builder.Create();
+                dialog.SetCanceledOnTouchOutside(false);
+                dialog.Show();
+            });
         }
 
         public static void ExibeDialogErro(Fragment pagina, string titulo, string mensagem)
@@ -28,9 +31,12 @@ namespace BrilaRix.Droid.Util
             builder.SetPositiveButton("Try Again", (sendAlert, args) => RecarregaPaginaAtual(pagina));
             builder.SetNegativeButton("Close App", (sendAlert, args) => { Process.KillProcess(Process.MyPid()); System.Environment.Exit(0); });
 
-            AlertDialog dialog = builder.Create();
-            dialog.SetCanceledOnTouchOutside(false);
-            pagina.Activity.RunOnUiThread(() => dialog.Show());
+            pagina.Activity.RunOnUiThread(() =>
+            {
+                AlertDialog dialog = builder.Create();
+                dialog.SetCanceledOnTouchOutside(false);
+                dialog.Show();
+            });
         }
 
         public static void ExibeDialogErro(Activity pagina, string mensagem)
@@ -41,9 +47,12 @@ namespace BrilaRix.Droid.Util
             builder.SetPositiveButton("Try Again", (sendAlert, args) => RecarregaPaginaAtual(pagina));
             builder.SetNegativeButton("Close App", (sendAlert, args) => { Process.KillProcess(Process.MyPid()); System.Environment.Exit(0); });
 
-            AlertDialog dialog = builder.Create();
-            dialog.SetCanceledOnTouchOutside(false);
-            pagina.RunOnUiThread(() => dialog.Show());
+            pagina.RunOnUiThread(() =>
+            {
+                AlertDialog dialog = builder.Create();
+                dialog.SetCanceledOnTouchOutside(false);
+                dialog.Show();
+            });
         }
 
         public static void ExibeDialogErro(Activity pagina, string titulo, string mensagem)
@@ -55,9 +64,12 @@ namespace BrilaRix.Droid.Util
             builder.SetPositiveButton("Try Again", (sendAlert, args) => RecarregaPaginaAtual(pagina));
             builder.SetNegativeButton("Close App", (sendAlert, args) => { Process.KillProcess(Process.MyPid()); System.Environment.Exit(0); });
 
-            AlertDialog dialog = builder.Create();
-            dialog.SetCanceledOnTouchOutside(false);
-            pagina.RunOnUiThread(() => dialog.Show());
+            pagina.RunOnUiThread(() =>
+            {
+                AlertDialog dialog = builder.Create();
+                dialog.SetCanceledOnTouchOutside(false);
+                dialog.Show();
+            });
         }
 
         public static void RecarregaPaginaAtual(Fragment pagina)

@@ -22,9 +22,9 @@ namespace BrilaRix.Core.ValueConverters.Facade
                 return DateTime.MinValue;
             }
 
-			// Parsed with the current culture, so "dd/MM/yyyy" reads back correctly only where the
-			// culture orders the day first.
-			return System.Convert.ToDateTime(value);
+			// Read back in the same "dd/MM/yyyy" format that Converte writes, whatever order the
+			// culture gives day and month.
+			return DateTime.ParseExact(value, "dd/MM/yyyy", null);
         }
     }
 }

@@ -35,13 +35,13 @@ namespace BrilaRix.Core.ValueConverters.Facade
                 st = Convert.ToString(value);
                 st = Cifrao + st;
             }
-            else if (value < Milhao)
+            else if (Math.Round(value / Mil, 1) < Mil)
             {
                 value = value / Mil;
                 st = Convert.ToString(Math.Round(value, 1));
                 st = Cifrao + st + UnidadeMil;
             }
-            else if (value < Bilhao)
+            else if (Math.Round(value / Milhao, 1) < Mil)
             {
                  value = value / Milhao;
                  st = Convert.ToString(Math.Round(value, 1));

@@ -1,3 +1,4 @@
+using System.Linq;
 using Android;
 using Android.App;
 using Android.Content;
@@ -27,15 +28,20 @@ namespace BrilaRix.Droid.Util.Permissions
             PedirPermissaoContatos();
         }
 
+        /// <summary>
+        /// Android takes one request at a time and drops one made while another is pending, so
+        /// contacts is asked with storage, and alone only once storage is granted.
+        /// </summary>
         private void PedirPermissaoArmazenamento()
         {
             if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted)
-                ActivityCompat.RequestPermissions((Activity)_context, PermissionsStorage, RequestStorageId);
+                ActivityCompat.RequestPermissions((Activity)_context, PermissionsStorage.Concat(PermissionsContacts).ToArray(), RequestStorageId);
         }
 
         private void PedirPermissaoContatos()
         {
-            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.ReadContacts) != (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) == (int)Permission.Granted
+                && ContextCompat.CheckSelfPermission(_context, Manifest.Permission.ReadContacts) != (int)Permission.Granted)
                 ActivityCompat.RequestPermissions((Activity)_context, PermissionsContacts, RequestContactsId);
         }
     }

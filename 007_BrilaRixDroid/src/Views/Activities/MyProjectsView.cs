@@ -143,15 +143,27 @@ namespace BrilaRix.Droid.Views.Activities
                 this.ViewModel.LogoutCommand.Execute();
             });
 
-            AlertDialog dialog = alert.Create();
-            dialog.SetCanceledOnTouchOutside(false);
-            
-            // The dialog is shown on the UI thread because the view model may call this action
-            // from a background thread.
+            // The dialog is created and shown on the UI thread because the view model may call this
+            // action from a background thread.
             this.RunOnUiThread(() =>
             {
+                AlertDialog dialog = alert.Create();
+                dialog.SetCanceledOnTouchOutside(false);
                 dialog.Show();
             });
+        }
+
+        /// <summary>
+        /// Releases the ad and takes this screen's view model off the synchronizer, which would
+        /// otherwise keep it for the life of the process.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            if (Setup.IsFree)
+                _mAdView.Destroy();
+
+            SincronizadorDados.Instance.RemoveObservador(this.ViewModel);
+            base.OnDestroy();
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
@@ -165,17 +177,17 @@ namespace BrilaRix.Droid.Views.Activities
             Intent configIntent;
             switch (item.ItemId)
             {
-                // The local database is deleted and FavoriteProjectsView opened as a new task;
-                // sync observers are then removed and sync is cancelled so nothing runs against
-                // the removed data.
+                // Sync observers are removed and sync is cancelled first, so nothing runs against
+                // the removed data; then the local database is deleted and FavoriteProjectsView
+                // opened as a new task.
                 case (Resource.Id.action_settings):
+                    SincronizadorDados.Instance.RemoveTodosObservadores();
+                    SincronizadorDados.Instance.CancelaSincronizacao();
                     var favoriteProjectService = new ProjectService();
                     favoriteProjectService.RemoveBancoLocal();
                     configIntent = new Intent(this, typeof(FavoriteProjectsView));
                     configIntent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.ClearTask | ActivityFlags.NewTask | ActivityFlags.NoHistory);
                     this.StartActivity(configIntent);
-                    SincronizadorDados.Instance.RemoveTodosObservadores();
-                    SincronizadorDados.Instance.CancelaSincronizacao();
                     return base.OnOptionsItemSelected(item);
                 // Logs out through the view model command.
                 case (Resource.Id.action_configuracoes):

@@ -104,6 +104,10 @@ namespace BrilaRix.Droid.Views.Activities
 
             if (id == Resource.Id.menuDetalharProjetoSair)
             {
+                // Sync is cancelled before the local database is removed, so it cannot write it
+                // again.
+                SincronizadorDados.Instance.RemoveTodosObservadores();
+                SincronizadorDados.Instance.CancelaSincronizacao();
                 new ProjectService().RemoveBancoLocal();
 
                 intent = new Intent(this, typeof(FavoriteProjectsView));
@@ -112,9 +116,6 @@ namespace BrilaRix.Droid.Views.Activities
                                  | ActivityFlags.NoHistory
                                  | ActivityFlags.ClearTop);
                 StartActivity(intent);
-
-                SincronizadorDados.Instance.RemoveTodosObservadores();
-                SincronizadorDados.Instance.CancelaSincronizacao();
             }
             else if (id == Resource.Id.menuDetalharProjetoSettings)
             {

@@ -78,6 +78,7 @@ namespace BrilaRix.Droid.Views.Activities
                     Android.Net.Uri image_uri = Android.Net.Uri.WithAppendedPath(ContentUris.WithAppendedId(ContactsContract.Contacts.ContentUri, long.Parse(contactId)), ContactsContract.Contacts.Photo.ContentDirectory);
                     managerPhoto.SetImageURI(image_uri);
                 }
+                cursor.Close();
                 cursorLoader = new CursorLoader(BaseContext, ContactsContract.CommonDataKinds.Phone.ContentUri, null, "contact_id = ?", new string[] { contactId }, null);
                 cursor = (ICursor)cursorLoader.LoadInBackground();
 
@@ -87,6 +88,7 @@ namespace BrilaRix.Droid.Views.Activities
                     managerPhoneIcon.SetImageDrawable(GetDrawable(Resource.Drawable.ic_phone));
                 }
 
+                cursor.Close();
                 cursorLoader = new CursorLoader(BaseContext, ContactsContract.CommonDataKinds.Email.ContentUri, null, "contact_id = ?", new string[] { contactId }, null);
                 cursor = (ICursor)cursorLoader.LoadInBackground();
                 

@@ -157,7 +157,7 @@ namespace BrilaRix.Droid.Views.Intro
             switch (position)
             {
                 case 0:
-                    _dot1.SetImageResource(2130837507);
+                    _dot1.SetImageResource(Resource.Drawable.dot_selected);
                     _dot2.SetImageResource(Resource.Drawable.white_dot);
                     _dot3.SetImageResource(Resource.Drawable.white_dot);
                     _skip.Visibility = ViewStates.Visible;
@@ -165,7 +165,7 @@ namespace BrilaRix.Droid.Views.Intro
                     break;
                 case 1:
                     _dot1.SetImageResource(Resource.Drawable.white_dot);
-                    _dot2.SetImageResource(2130837507);
+                    _dot2.SetImageResource(Resource.Drawable.dot_selected);
                     _dot3.SetImageResource(Resource.Drawable.white_dot);
                     _skip.Visibility = ViewStates.Visible;
                     _next.Text = "NEXT";
@@ -173,7 +173,7 @@ namespace BrilaRix.Droid.Views.Intro
                 case 2:
                     _dot1.SetImageResource(Resource.Drawable.white_dot);
                     _dot2.SetImageResource(Resource.Drawable.white_dot);
-                    _dot3.SetImageResource(2130837507);
+                    _dot3.SetImageResource(Resource.Drawable.dot_selected);
                     _skip.Visibility = ViewStates.Invisible;
                     _next.Text = "DONE";
                     break;
@@ -243,9 +243,8 @@ namespace BrilaRix.Droid.Views.Intro
             _controleExibicaoIntro = new ControleExibicaoIntro(this);
             if (!_controleExibicaoIntro.DeveExibirIntro())
             {
-                // The layout is still inflated after this call because the method does not return
-                // here.
                 FechaApresentacao();
+                return;
             }
 
             SetContentView(Resource.Layout.MainIntro);
