@@ -74,7 +74,7 @@ namespace BrilaRix.Droid.Util
 
         public static void RecarregaPaginaAtual(Fragment pagina)
         {
-            RecarregaPaginaAtual((Activity) pagina.Activity);
+            RecarregaPaginaAtual(pagina.Activity);
         }
 
         public static void RecarregaPaginaAtual(Activity pagina)

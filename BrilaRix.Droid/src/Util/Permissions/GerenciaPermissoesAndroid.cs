@@ -34,14 +34,14 @@ namespace BrilaRix.Droid.Util.Permissions
         /// </summary>
         private void PedirPermissaoArmazenamento()
         {
-            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) != (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) != Permission.Granted)
                 ActivityCompat.RequestPermissions((Activity)_context, PermissionsStorage.Concat(PermissionsContacts).ToArray(), RequestStorageId);
         }
 
         private void PedirPermissaoContatos()
         {
-            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) == (int)Permission.Granted
-                && ContextCompat.CheckSelfPermission(_context, Manifest.Permission.ReadContacts) != (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(_context, Manifest.Permission.WriteExternalStorage) == Permission.Granted
+                && ContextCompat.CheckSelfPermission(_context, Manifest.Permission.ReadContacts) != Permission.Granted)
                 ActivityCompat.RequestPermissions((Activity)_context, PermissionsContacts, RequestContactsId);
         }
     }

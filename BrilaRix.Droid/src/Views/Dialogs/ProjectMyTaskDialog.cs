@@ -63,7 +63,7 @@ namespace BrilaRix.Droid.Views.Dialogs
 
             // Loading indicator bound to this dialog's activity and given to the view model.
             Syvotec.MobileFramework.Droid.Util.Carrega.CarregamentoAndroid carregamentoAndroid = new Syvotec.MobileFramework.Droid.Util.Carrega.CarregamentoAndroid(this.Activity);
-            this.ViewModel.Carregamento = new Syvotec.MobileFramework.Core.Util.Carrega.Carregamento((Syvotec.MobileFramework.Core.Util.Carrega.ICarregamento)carregamentoAndroid);
+            this.ViewModel.Carregamento = new Syvotec.MobileFramework.Core.Util.Carrega.Carregamento(carregamentoAndroid);
 
             Dialog.SetTitle(this.ViewModel.Objeto.Name);
             
