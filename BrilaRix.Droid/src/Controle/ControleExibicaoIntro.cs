@@ -11,7 +11,7 @@ namespace BrilaRix.Droid.Controle
 
         public ControleExibicaoIntro(Context context)
         {
-            _sharedPreferences = context.GetSharedPreferences("ExibicaoIntro", 0);
+            _sharedPreferences = context.GetSharedPreferences("ExibicaoIntro", FileCreationMode.Private);
             _editor = _sharedPreferences.Edit();
         }
 

@@ -25,7 +25,7 @@ namespace BrilaRix.Droid.Util.Session
         public ControleSessaoAndroid(Context context, string nomeAplicacao)
         {
             _context = context;
-            _sharedPreferences = _context.GetSharedPreferences(nomeAplicacao + "SessionPreferences", 0);
+            _sharedPreferences = _context.GetSharedPreferences(nomeAplicacao + "SessionPreferences", FileCreationMode.Private);
             _editor = _sharedPreferences.Edit();
         }
 
