@@ -100,8 +100,6 @@ namespace BrilaRix.Core.ViewModel
             {
                 if (_selectAllCommand == null)
                 {
-                   
-                    var navigationFacade = new ViewModelNavigationFacade();
                     _selectAllCommand = new MvxCommand(ExecuteSelectAllCommand);
                 }
                 return _selectAllCommand;

@@ -165,17 +165,17 @@ namespace BrilaRix.Core.ViewModel
                 if (CrossConnectivity.Current.IsConnected && !SincronizadorDados.Instance.IsAtivo)
                     SincronizadorDados.Instance.IniciaSincronizacaoPorPeriodo();
             }
-            catch (System.Net.WebException ex)
+            catch (System.Net.WebException)
             {
                 // WebException means the server was unreachable; every other failure, cancellation
                 // included, gets the task-failed dialog.
                 AbreDialogErroConexaoAction();
             }
-            catch (TaskCanceledException ex)
+            catch (TaskCanceledException)
             {
                 AbreDialogErroTaskFailedAction();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 AbreDialogErroTaskFailedAction();
             }

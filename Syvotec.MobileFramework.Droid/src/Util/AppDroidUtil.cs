@@ -106,7 +106,6 @@ namespace Syvotec.MobileFramework.Droid.Util
                 AlertDialog.Builder tentativa = new AlertDialog.Builder(pagina.Activity);
                 tentativa.SetTitle("Erro de Conexão");
                 tentativa.SetMessage("Não foi possível carregar os dados da tela. Verifique a sua conexão com a internet e tente novamente.");
-                var activity = pagina.Activity;
                 tentativa.SetPositiveButton("Tente Novamente", (sendAlert, args) =>
                 {
                     RecarregaPaginaAtual(pagina);

@@ -37,16 +37,14 @@ namespace Syvotec.MobileFramework.Utilitarios.Seguranca
         {
             byte[] info = Encoding.UTF8.GetBytes(texto);
             byte[] criptografado = Criptografa(info);
-            string text = Convert.ToBase64String(criptografado);
-            return text;
+            return Convert.ToBase64String(criptografado);
         }
 
         public static string Descriptografa(string textoCriptografado)
         {
             byte[] criptografado = Convert.FromBase64String(textoCriptografado);
             byte[] info = Descriptografa(criptografado);
-            string texto = Encoding.UTF8.GetString(info, 0, info.Length);
-            return texto;
+            return Encoding.UTF8.GetString(info, 0, info.Length);
         }
     }
 }

@@ -139,7 +139,6 @@ namespace BrilaRix.Droid.Views.Activities
             // The close-app button logs out through the view model command.
             alert.SetNegativeButton(Core.Util.Messages.GeneralMessages.BOTAO_CloseApp, (sendAlert, args) =>
             {
-                Intent configIntent = new Intent(this, typeof(SettingsView));
                 this.ViewModel.LogoutCommand.Execute();
             });
 
@@ -191,7 +190,6 @@ namespace BrilaRix.Droid.Views.Activities
                     return base.OnOptionsItemSelected(item);
                 // Logs out through the view model command.
                 case (Resource.Id.action_configuracoes):
-                    configIntent = new Intent(this, typeof(SettingsView));
                     this.ViewModel.LogoutCommand.Execute();
                     return base.OnOptionsItemSelected(item);
             }
