@@ -109,19 +109,19 @@ namespace BrilaRix.Droid.Views.Activities
         /// </summary>
         private void RemoveBanner()
         {
-            RelativeLayout linearLayout = (RelativeLayout)FindViewById(Resource.Id.layout_page);
+            RelativeLayout pageLayout = (RelativeLayout)FindViewById(Resource.Id.layout_page);
             RelativeLayout adsLayout = (RelativeLayout)FindViewById(Resource.Id.adsLayout);
 
-            RelativeLayout.LayoutParams linearLayoutParams = (RelativeLayout.LayoutParams)linearLayout.LayoutParameters;
+            RelativeLayout.LayoutParams pageLayoutParams = (RelativeLayout.LayoutParams)pageLayout.LayoutParameters;
             ViewGroup.LayoutParams adViewLayoutParams = adsLayout.LayoutParameters;
 
-            linearLayoutParams.BottomMargin = 0;
+            pageLayoutParams.BottomMargin = 0;
 
             adViewLayoutParams.Height = 0;
             adViewLayoutParams.Width = 0;
 
             // Layout params are reassigned so the views re-run layout with the changed sizes.
-            linearLayout.LayoutParameters = linearLayoutParams;
+            pageLayout.LayoutParameters = pageLayoutParams;
             adsLayout.LayoutParameters = adViewLayoutParams;
         }
 

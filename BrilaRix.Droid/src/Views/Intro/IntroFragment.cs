@@ -127,20 +127,20 @@ namespace BrilaRix.Droid.Views.Intro
         Button _skip;
         Button _next;
         Button _done;
-        Window _baseContext;
+        Window _window;
 
-        public IntroIndicator(Window context)
+        public IntroIndicator(Window window)
         {
-            _baseContext = context;
+            _window = window;
 
-            _dot1 = _baseContext.FindViewById<ImageView>(Resource.Id.dot1);
-            _dot2 = _baseContext.FindViewById<ImageView>(Resource.Id.dot2);
-            _dot3 = _baseContext.FindViewById<ImageView>(Resource.Id.dot3);
+            _dot1 = _window.FindViewById<ImageView>(Resource.Id.dot1);
+            _dot2 = _window.FindViewById<ImageView>(Resource.Id.dot2);
+            _dot3 = _window.FindViewById<ImageView>(Resource.Id.dot3);
 
             // The done button is never looked up; the last page reuses next with its text changed
             // to DONE.
-            _next = _baseContext.FindViewById<Button>(Resource.Id.next);
-            _skip = _baseContext.FindViewById<Button>(Resource.Id.skip);
+            _next = _window.FindViewById<Button>(Resource.Id.next);
+            _skip = _window.FindViewById<Button>(Resource.Id.skip);
         }
 
         public void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels)
@@ -203,9 +203,9 @@ namespace BrilaRix.Droid.Views.Intro
             {
                 // The container and description views must exist on every page; cloud is optional
                 // and checked for null.
-                var title = page.FindViewById(Resource.Id.container);
+                var container = page.FindViewById(Resource.Id.container);
 
-                title.Alpha = 1 - absPosition;
+                container.Alpha = 1 - absPosition;
 
                 View mainText = page.FindViewById(Resource.Id.description);
                 mainText.TranslationY = -(pageWidthTimesPosition / 2);
