@@ -25,10 +25,10 @@ namespace BrilaRix.Core.Service
         /// </summary>
         public void Logout()
         {
-            ProjectService _service = new ProjectService();
+            ProjectService projectService = new ProjectService();
             SincronizadorDados.Instance.CancelaSincronizacao();
             ControleSessao.Instance.Logout();
-            _service.RemoveBancoLocal();
+            projectService.RemoveBancoLocal();
         }
     }
 }

@@ -11,8 +11,8 @@ namespace BrilaRix.Core.ViewModel.Facade
         /// </summary>
         public void Logout(IMvxViewModel viewModelAtual)
         {
-            var _userService = new UserService();
-            _userService.Logout();
+            var userService = new UserService();
+            userService.Logout();
 
             Close(viewModelAtual);
 
