@@ -30,9 +30,9 @@ namespace BrilaRix.Droid
             ControleExibicaoIntro controleExibicaoIntro = new ControleExibicaoIntro(this);
             if (controleExibicaoIntro.DeveExibirIntro())
             {
-                Intent introIntet = new Intent(this, typeof(IntroView));
+                Intent introIntent = new Intent(this, typeof(IntroView));
                 OverridePendingTransition(0, 0);
-                StartActivity(introIntet);
+                StartActivity(introIntent);
                 Finish();
             }
         }

@@ -132,7 +132,7 @@ namespace BrilaRix.Core.ViewModel
                     {
                         // Sorted by name only after the empty check, since OrderBy on a null list
                         // would throw.
-                        Projetos = Projetos.OrderBy(projet => projet.Name).ToList();
+                        Projetos = Projetos.OrderBy(project => project.Name).ToList();
 
                         // Favourites are matched by Guid, so a saved project missing from the
                         // server list is simply ignored.
