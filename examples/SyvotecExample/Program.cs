@@ -1,4 +1,4 @@
-// Example of the Syvotec framework (parts 001 to 004) on the device: one activity logs a user in and out,
+// Example of the Syvotec framework (its Modelo, Core, Droid and Utilitarios assemblies) on the device: one activity logs a user in and out,
 // shows and closes the loading indicator, checks the network, shows the error dialogs and encrypts a text.
 // Type `screen` to see the dialogs, `dialog positive` to retry (the activity starts again), `network off|on`.
 using System;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BrilaRix.Tests
 {
-    /// <summary>One test a job of JOBS.md: the app on the device, driven by typed commands, its screens read back.</summary>
+    /// <summary>One test for each job the app offers: the app on the device, driven by typed commands, its screens read back.</summary>
     [Collection("web")]
     public class JobTests
     {
